@@ -113,11 +113,10 @@ namespace RadTimeBarExampleApp
                 String _region = (e % 2 == 0) ? "North" : "South";
 
                 //hit goal
-                Boolean _hitgoal = (e % 5 == 0) ? true : false;
+                Boolean _hitgoal = (e % 5 == 0);
 
                 //New data object
-                SalesDataItem _data = new SalesDataItem(e, _datadate, _salestotal, _marketingspend, _region, _hitgoal);
-                SalesData.Add(_data);
+                SalesData.Add(new SalesDataItem(e, _datadate, _salestotal, _marketingspend, _region, _hitgoal));
             }
 
         }
